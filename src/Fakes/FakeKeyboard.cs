@@ -1,0 +1,9 @@
+namespace QUADATO.Harness.Input.Fakes
+{
+    internal class FakeKeyboard : FakeDeviceBase
+    {
+        public FakeKeyboard() : base(InputType.Keyboard)
+        {
+        }
+    }
+}
