@@ -15,7 +15,7 @@ using Xunit;
 
 namespace QUADATO.Harness.Input.Tests
 {
-    public class InputManagerTests : IDisposable
+    public class InputManagerTests
     {
         private readonly List<InputEventArgs> _events = new List<InputEventArgs>();
 
@@ -36,11 +36,6 @@ namespace QUADATO.Harness.Input.Tests
             listener.EmitKeyboardEvent(null, new KeyboardEventArgs(Keys.B, true, ModifierKeys.None));
             listener.EmitMouseEvent(null, new MickeyMouseEventArgs(Point.Empty, 0, MouseButtons.None));
             listener.EmitJoystickEvent(null, new JoystickEventArgs(new Vector3(), new Vector3(), 0, new bool[0]));
-        }
-
-        public void Dispose()
-        {
-            RedPillMod.IsActive = false;
         }
 
         [Fact]
