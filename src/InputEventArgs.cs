@@ -222,12 +222,16 @@ namespace QUADATO.Harness.Input
                     // Space gives ' ' whether or not Shift is held.
                     case System.Windows.Forms.Keys.Space:
                         return ' ';
-                    // These are the numeric keypad Add and Subtract keys, not the main-row keys.
-                    // With Shift they give '+' and '_', without it '=' and '-'.
-                    case System.Windows.Forms.Keys.Add:
+                    // The main-row keys give '+' and '_' with Shift, '=' and '-' without it;
+                    // the numeric keypad Add and Subtract keys give '+' and '-' either way.
+                    case System.Windows.Forms.Keys.Oemplus:
                         return shift ? '+' : '=';
-                    case System.Windows.Forms.Keys.Subtract:
+                    case System.Windows.Forms.Keys.OemMinus:
                         return shift ? '_' : '-';
+                    case System.Windows.Forms.Keys.Add:
+                        return '+';
+                    case System.Windows.Forms.Keys.Subtract:
+                        return '-';
                 }
                 
                 return (char)0;

@@ -122,10 +122,12 @@ namespace QUADATO.Harness.Input.Tests
             Assert.Equal('7', keyChar(Keys.D7, ModifierKeys.None));
             Assert.Equal('&', keyChar(Keys.D7, ModifierKeys.Shift));
             Assert.Equal(' ', keyChar(Keys.Space, ModifierKeys.Shift));
-            Assert.Equal('=', keyChar(Keys.Add, ModifierKeys.None));
-            Assert.Equal('+', keyChar(Keys.Add, ModifierKeys.Shift));
-            Assert.Equal('-', keyChar(Keys.Subtract, ModifierKeys.None));
-            Assert.Equal('_', keyChar(Keys.Subtract, ModifierKeys.Shift));
+            Assert.Equal('=', keyChar(Keys.Oemplus, ModifierKeys.None));
+            Assert.Equal('+', keyChar(Keys.Oemplus, ModifierKeys.Shift));
+            Assert.Equal('-', keyChar(Keys.OemMinus, ModifierKeys.None));
+            Assert.Equal('_', keyChar(Keys.OemMinus, ModifierKeys.Shift));
+            Assert.Equal('+', keyChar(Keys.Add, ModifierKeys.None));
+            Assert.Equal('-', keyChar(Keys.Subtract, ModifierKeys.Shift));
             Assert.Equal('\0', keyChar(Keys.F1, ModifierKeys.Shift));
 
             var args = new KeyboardEventArgs(Keys.A, true, ModifierKeys.Shift | ModifierKeys.Alt);
