@@ -144,7 +144,7 @@ namespace QUADATO.Harness.Input
             get
             {
                 // Only Shift is consulted here; Control and Alt do not change the result.
-                bool shift = ((int)_modifiers & (int)ModifierKeys.Shift) > 0;
+                bool shift = (_modifiers & ModifierKeys.Shift) != ModifierKeys.None;
                 switch (_key)
                 {
                     case System.Windows.Forms.Keys.A:
@@ -234,7 +234,7 @@ namespace QUADATO.Harness.Input
                         return '-';
                 }
                 
-                return (char)0;
+                return '\0';
             }
 
         }
