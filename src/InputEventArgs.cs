@@ -144,7 +144,7 @@ namespace QUADATO.Harness.Input
             get
             {
                 // Only Shift is consulted here; Control and Alt do not change the result.
-                bool shift = (_modifiers & ModifierKeys.Shift) != ModifierKeys.None;
+                bool shift = IsShiftDown;
                 switch (_key)
                 {
                     case System.Windows.Forms.Keys.A:
